@@ -740,7 +740,7 @@ namespace DriverScanner
 
 
         /// Gather HardwareIDs for a given system device by name (DeviceName/FriendlyName contains driverName).
-        private static string[] GetHardwareIdsForDriver(string driverName)
+        internal static string[] GetHardwareIdsForDriver(string driverName)
         {
             try
             {
@@ -800,8 +800,8 @@ namespace DriverScanner
                         string description = (upd.Description as string) ?? "";
 
                         if (item.HardwareIds.Any(hid =>
-                                title.Contains(hid, StringComparison.OrdinalIgnoreCase) ||
-                                description.Contains(hid, StringComparison.OrdinalIgnoreCase)))
+                                title.IndexOf(hid, StringComparison.OrdinalIgnoreCase) >= 0 ||
+                                description.IndexOf(hid, StringComparison.OrdinalIgnoreCase) >= 0))
                         {
                             toInstall.Add(upd);
                             break;

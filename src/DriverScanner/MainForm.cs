@@ -354,7 +354,7 @@ namespace DriverScanner
             try
             {
                 panelcontainer.Controls.Clear();
-                var form = new Diagonis() { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
+                var form = new DiagonisNew() { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
                 panelcontainer.Controls.Add(form);
                 form.Show();
             }
@@ -370,7 +370,7 @@ namespace DriverScanner
             try
             {
                 panelcontainer.Controls.Clear();
-                var form = new backup() { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
+                var form = new Backuprestore() { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
                 panelcontainer.Controls.Add(form);
                 form.Show();
             }
@@ -386,7 +386,7 @@ namespace DriverScanner
             try
             {
                 panelcontainer.Controls.Clear();
-                var form = new restore() { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
+                var form = new Backuprestore() { TopLevel = false, FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
                 panelcontainer.Controls.Add(form);
                 form.Show();
             }

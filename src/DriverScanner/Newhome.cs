@@ -12,23 +12,15 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
 using ToastNotifications;
-using ToastNotifications.Lifetime;
-using ToastNotifications.Position;
-using ToastNotifications.Core;
-using ToastNotifications.Lifetime.Clear;
-using ToastNotifications.Messages;
-using ToastNotifications.Messages.Information;
-using ToastNotifications.Notifications;
-using WaitAndContinue_Wndows_application;
 using Newtonsoft.Json;
 using Microsoft.Win32;
-using System.Reflection.Metadata;
 
 namespace DriverScanner
 {
     public partial class Newhome : Form
     {
         private MainForm mainForm;
+        private Overview overview;
         int outdateddriver = 0;
         int totalDriverCount = 0;
 
@@ -42,6 +34,11 @@ namespace DriverScanner
 
             panel1.BackgroundImage = img;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
+        }
+
+        public Newhome(Overview overview) : this((MainForm)null)
+        {
+            this.overview = overview;
         }
         private Image ResizeImage(Image image, int width, int height)
         {
@@ -152,12 +149,13 @@ namespace DriverScanner
         {
             try
             {
-                this.mainForm.panelcontainer.Controls.Clear();
-                var form1 = new Diagonis();
+                Panel panelcontainer = mainForm != null ? mainForm.panelcontainer : overview.panelcontainer;
+                panelcontainer.Controls.Clear();
+                var form1 = new DiagonisNew();
                 form1.TopLevel = false;
                 form1.FormBorderStyle = FormBorderStyle.None;
                 form1.Dock = DockStyle.Fill;
-                this.mainForm.panelcontainer.Controls.Add(form1);
+                panelcontainer.Controls.Add(form1);
                 form1.Show();
             }
             catch (Exception EX)

@@ -50,7 +50,7 @@ namespace DriverScanner
                 // The overview page is embedded as a child form. TopLevel must be false before a
                 // Form can be added to another control.
                 panelcontainer.Controls.Clear();
-                Overviewpage overviewpage = new Overviewpage(this);
+                Newhome overviewpage = new Newhome(this);
                 overviewpage.TopLevel = false;
                 overviewpage.FormBorderStyle = FormBorderStyle.None;
                 overviewpage.Dock = DockStyle.Fill;
@@ -178,7 +178,7 @@ namespace DriverScanner
                                     // DisplayName, so the first entry whose name contains
                                     // SoftwareName wins, for example "MyApp Helper".
                                     if (!string.IsNullOrEmpty(displayName) &&
-                                        displayName.Contains(SoftwareName, StringComparison.OrdinalIgnoreCase) &&
+                                        displayName.IndexOf(SoftwareName, StringComparison.OrdinalIgnoreCase) >= 0 &&
                                         !string.IsNullOrEmpty(installDateString))
                                     {
                                         // Uninstall InstallDate is normally yyyyMMdd, for example
@@ -578,7 +578,7 @@ namespace DriverScanner
                 panelcontainer.SuspendLayout();
                 // Clear removes the old page without disposing it.
                 panelcontainer.Controls.Clear();
-                Overviewpage overview = new Overviewpage(this);
+                Newhome overview = new Newhome(this);
                 overview.TopLevel = false;
                 overview.FormBorderStyle = FormBorderStyle.None;
                 overview.Dock = DockStyle.Fill;
@@ -658,7 +658,7 @@ namespace DriverScanner
             {
                 panelcontainer.SuspendLayout();
                 panelcontainer.Controls.Clear();
-                securitycheckup securitycheckup = new securitycheckup();
+                SystemOptimizerForm securitycheckup = new SystemOptimizerForm();
                 securitycheckup.TopLevel = false;
                 securitycheckup.FormBorderStyle = FormBorderStyle.None;
                 securitycheckup.Dock = DockStyle.Fill;
@@ -678,7 +678,7 @@ namespace DriverScanner
             {
                 panelcontainer.SuspendLayout();
                 panelcontainer.Controls.Clear();
-                ask securitycheckup = new ask();
+                Support1 securitycheckup = new Support1();
                 securitycheckup.TopLevel = false;
                 securitycheckup.FormBorderStyle = FormBorderStyle.None;
                 securitycheckup.Dock = DockStyle.Fill;

@@ -27,7 +27,6 @@ namespace DriverScanner
             ApplicationConfiguration.Initialize();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
 
             ApplicationConfiguration.Initialize();
             // This restricts outgoing connections made through ServicePointManager to TLS 1.2 and

@@ -45,18 +45,21 @@ namespace DriverScanner
         Overview overview;
         private void activate_Load(object sender, EventArgs e)
         {
-
+            // The page is shown inside the panelcontainer of whichever shell hosts it.
+            mainForm = ParentForm as MainForm;
+            overview = ParentForm as Overview;
         }
         private void btncancel_Click(object sender, EventArgs e)
         {
             try
             {
-                mainForm.panelcontainer.Controls.Clear();
-                Newhome newhome = new Newhome(mainForm);
+                Panel panelcontainer = mainForm != null ? mainForm.panelcontainer : overview.panelcontainer;
+                panelcontainer.Controls.Clear();
+                Newhome newhome = mainForm != null ? new Newhome(mainForm) : new Newhome(overview);
                 newhome.TopLevel = false;
                 newhome.FormBorderStyle = FormBorderStyle.None;
                 newhome.Dock = DockStyle.Fill;
-                mainForm.panelcontainer.Controls.Add(newhome);
+                panelcontainer.Controls.Add(newhome);
                 newhome.Show();
             }
             catch (Exception ex)

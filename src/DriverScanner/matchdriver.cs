@@ -112,7 +112,7 @@ namespace DriverScanner
         {
             DataTable dataTable = new DataTable();
 
-            using (SQLiteConnection connection = new SQLiteConnection(UTIL.Util.connectionString))
+            using (SQLiteConnection connection = new SQLiteConnection(Util.connectionString))
             {
                 connection.Open();
 
@@ -215,6 +215,31 @@ namespace DriverScanner
             {
                 DataGridViewCellEventArgs eventArgs = new DataGridViewCellEventArgs(unmatchedDataGridView.Columns["ButtonColumn"].Index, rowIndex);
                 UpdateDriverButtonClick(unmatchedDataGridView, eventArgs);
+            }
+        }
+
+        /// <summary>
+        /// A click in the row's "Update Driver" button installs that driver's update through the
+        /// diagnostics page's Windows Update path and tells the user the outcome.
+        /// </summary>
+        private async void UpdateDriverButtonClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || unmatchedDataGridView.Columns[e.ColumnIndex].Name != "ButtonColumn")
+            {
+                return;
+            }
+            DataGridViewRow row = unmatchedDataGridView.Rows[e.RowIndex];
+            string driverName = row.Cells["DriverName"].Value?.ToString();
+            var item = new UTIL.DriverItem
+            {
+                Name = driverName,
+                CurrentVersion = row.Cells["DriverVersion"].Value?.ToString(),
+                HardwareIds = DiagonisNew.GetHardwareIdsForDriver(driverName)
+            };
+            using (DiagonisNew diagonis = new DiagonisNew())
+            {
+                bool updated = await diagonis.InstallUpdateAsync(item);
+                MessageBox.Show(updated ? driverName + " was updated." : "No update could be installed for " + driverName + ".", "Update Driver");
             }
         }
     }

@@ -11,9 +11,7 @@ namespace DriverScanner.UTIL
             {
                 Process p = new Process();
                 p.StartInfo.FileName = "pnputil.exe";
-                p.StartInfo.ArgumentList.Add("/add-driver");
-                p.StartInfo.ArgumentList.Add(infPath);
-                p.StartInfo.ArgumentList.Add("/install");
+                p.StartInfo.Arguments = $"/add-driver \"{infPath}\" /install";
                 p.StartInfo.UseShellExecute = false;
                 p.StartInfo.RedirectStandardOutput = true;
                 p.StartInfo.RedirectStandardError = true;

@@ -52,9 +52,7 @@ namespace DriverScanner.UTIL
                 // Install driver using pnputil
                 Process install = new Process();
                 install.StartInfo.FileName = "pnputil.exe";
-                install.StartInfo.ArgumentList.Add("/add-driver");
-                install.StartInfo.ArgumentList.Add(infPath);
-                install.StartInfo.ArgumentList.Add("/install");
+                install.StartInfo.Arguments = $"/add-driver \"{infPath}\" /install";
                 install.StartInfo.CreateNoWindow = true;
                 install.StartInfo.UseShellExecute = false;
                 install.StartInfo.RedirectStandardOutput = true;
