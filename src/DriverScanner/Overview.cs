@@ -315,8 +315,8 @@ namespace DriverScanner
                         }
                     }
 
-                    // Show the popup with the message
-                    pushShowDesignedPopup(msg, image);
+                    // Show the popup with the message, on the form's thread
+                    this.BeginInvoke(new Action(() => pushShowDesignedPopup(msg, image)));
                 }
             }
             catch (Exception)
