@@ -573,8 +573,8 @@ namespace DriverScanner
         {
             try
             {
-                // SuspendLayout is not paired with ResumeLayout here. The newly docked page is
-                // laid out when it is shown.
+                // The panel's layout is suspended while its page is replaced, and the new page is
+                // docked when the layout resumes.
                 panelcontainer.SuspendLayout();
                 // Clear removes the old page without disposing it.
                 panelcontainer.Controls.Clear();
@@ -583,6 +583,7 @@ namespace DriverScanner
                 overview.FormBorderStyle = FormBorderStyle.None;
                 overview.Dock = DockStyle.Fill;
                 panelcontainer.Controls.Add(overview);
+                panelcontainer.ResumeLayout();
                 overview.Show();
 
             }
@@ -603,6 +604,7 @@ namespace DriverScanner
                 diagonisNew.FormBorderStyle = FormBorderStyle.None;
                 diagonisNew.Dock = DockStyle.Fill;
                 panelcontainer.Controls.Add(diagonisNew);
+                panelcontainer.ResumeLayout();
                 diagonisNew.Show();
 
             }
@@ -623,6 +625,7 @@ namespace DriverScanner
                 systeminfo.FormBorderStyle = FormBorderStyle.None;
                 systeminfo.Dock = DockStyle.Fill;
                 panelcontainer.Controls.Add(systeminfo);
+                panelcontainer.ResumeLayout();
                 systeminfo.Show();
 
             }
@@ -643,6 +646,7 @@ namespace DriverScanner
                 backuprestore.FormBorderStyle = FormBorderStyle.None;
                 backuprestore.Dock = DockStyle.Fill;
                 panelcontainer.Controls.Add(backuprestore);
+                panelcontainer.ResumeLayout();
                 backuprestore.Show();
 
             }
@@ -663,6 +667,7 @@ namespace DriverScanner
                 securitycheckup.FormBorderStyle = FormBorderStyle.None;
                 securitycheckup.Dock = DockStyle.Fill;
                 panelcontainer.Controls.Add(securitycheckup);
+                panelcontainer.ResumeLayout();
                 securitycheckup.Show();
 
             }
@@ -683,6 +688,7 @@ namespace DriverScanner
                 securitycheckup.FormBorderStyle = FormBorderStyle.None;
                 securitycheckup.Dock = DockStyle.Fill;
                 panelcontainer.Controls.Add(securitycheckup);
+                panelcontainer.ResumeLayout();
                 securitycheckup.Show();
 
             }

@@ -71,6 +71,7 @@ namespace DriverScanner.Tests
 
             Assert.IsType(page, Page(overview));
             Assert.True(Page(overview).Visible);
+            Assert.Equal(overview.panelcontainer.ClientRectangle, Page(overview).Bounds);
         }
 
         [Fact]
