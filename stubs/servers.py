@@ -11,6 +11,7 @@ Mono's trust with `cert-sync --user`, and routes the requests by path:
 
 Usage: servers.py STATE_DIR   (writes the proxy's port to STATE_DIR/proxy.port)
 """
+import datetime
 import http.server
 import json
 import os
@@ -84,9 +85,10 @@ def push(query):
     with LOCK:
         queue = read_list("push-queue.json")
         write_list("push-queue.json", [])
-    mac = query.get("mac", "")
-    data = [dict({"id": n + 1, "macaddress": mac}, **message) for n, message in enumerate(queue)]
-    return {"status": True, "data": data}
+    now = datetime.datetime.now().isoformat(timespec="seconds")
+    fields = {"user_id": "", "product_id": 0, "macaddress": query.get("mac", ""), "device": "Driver",
+              "created_at": now, "updated_at": now}
+    return {"status": True, "data": [{**fields, "id": n + 1, **message} for n, message in enumerate(queue)]}
 
 
 class Handler(http.server.BaseHTTPRequestHandler):
