@@ -16,7 +16,6 @@ namespace DriverScanner.Tests
         public static DialogResult Answer = DialogResult.OK;
         /// <summary>The file name the next save dialog is given, as a user types it and clicks Save.</summary>
         public static string SaveAs;
-        protected static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
         private static readonly string WorkDir = Path.Combine(Path.GetTempPath(), "DriverScanner.Tests." + Guid.NewGuid().ToString("N"));
 
         static AppTest()
