@@ -13,7 +13,6 @@ public class Notification : Form
     private readonly Label lblTitle = new Label();
     private readonly Label lblBody = new Label();
     private readonly System.Windows.Forms.Timer lifeTimer = new System.Windows.Forms.Timer();
-    private readonly FormAnimator animator;
 
     public Notification(string title, string body, int duration, FormAnimator.AnimationMethod animation, FormAnimator.AnimationDirection direction)
     {
@@ -38,6 +37,7 @@ public class Notification : Form
             lifeTimer.Tick += (s, e) => Close();
             Shown += (s, e) => lifeTimer.Start();
         }
-        animator = new FormAnimator(this, animation, direction, 500);
+        // The animator hooks the form's Load and FormClosing, so the form keeps it alive.
+        new FormAnimator(this, animation, direction, 500);
     }
 }
