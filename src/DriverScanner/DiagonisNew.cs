@@ -140,6 +140,7 @@ namespace DriverScanner
                             if (DataStorage.UnmatchedDataTable != null)
                             {
                                 unmatchedDataGridView.DataSource = DataStorage.UnmatchedDataTable;
+                                Util.systemdriverscan = DataStorage.UnmatchedDataTable.Rows.Count.ToString();
                                 CheckAllCheckboxes();
                                 binddetail();
                             }
@@ -198,7 +199,7 @@ namespace DriverScanner
             {
                 DataTable loadedDataTable = new DataTable();
                 loadedDataTable.ReadXml(filePath);
-                DataStorage.UnmatchedDataTable = loadedDataTable;
+                DataStorage.UnmatchedDataTable = WithIconsAs(loadedDataTable, typeof(Image));
             }
         }
         private void GetSystemDriverData1()
@@ -440,8 +441,23 @@ namespace DriverScanner
         {
             if (DataStorage.UnmatchedDataTable != null)
             {
-                DataStorage.UnmatchedDataTable.WriteXml(filePath);
+                WithIconsAs(DataStorage.UnmatchedDataTable, typeof(byte[])).WriteXml(filePath, XmlWriteMode.WriteSchema);
             }
+        }
+
+        // An Image column cannot be written as XML: the saved list holds each icon's bytes.
+        private static DataTable WithIconsAs(DataTable table, Type iconType)
+        {
+            DataTable converted = table.Clone();
+            converted.TableName = "unmatchedData";
+            converted.Columns["Icon"].DataType = iconType;
+            foreach (DataRow row in table.Rows)
+            {
+                object[] values = row.ItemArray;
+                values[0] = iconType == typeof(Image) ? new ImageConverter().ConvertFrom(values[0]) : new ImageConverter().ConvertTo(values[0], iconType);
+                converted.Rows.Add(values);
+            }
+            return converted;
         }
 
         private void CheckAllCheckboxes()
@@ -608,8 +624,9 @@ namespace DriverScanner
                 // Refresh the UI
                 unmatchedDataGridView.Refresh();
 
-                // Clear the DataTable in memory
+                // Clear the DataTable in memory and the list saved at the last close
                 DataStorage.UnmatchedDataTable = null;
+                File.Delete("unmatchedData.xml");
 
                 // Restart the scan process
                 StartScan();

@@ -88,6 +88,38 @@ namespace DriverScanner.Tests
         }
 
         [Fact]
+        public void ScanList_IsSavedAtExit_LoadedAtTheNextStartWithItsCount_AndRescanScansAfresh()
+        {
+            Catalogue("Generic volume", "10.0.19041.1");
+            var scanned = Listed(Scan());
+
+            Get<ContextMenuStrip>(overview, "contextMenuStrip").Items[1].PerformClick();
+            DiagonisNew.DataStorage.UnmatchedDataTable = null;
+            Util.systemdriverscan = null;
+            Catalogue("USB Root Hub (USB 3.0)", "10.0.19041.1");
+            var restarted = Open(new Overview());
+            Click(Get<Button>(restarted, "btndiagonis"));
+            var page = (DiagonisNew)Page(restarted);
+
+            Assert.Equal(scanned, Listed(page));
+            Assert.All(Grid(page).Rows.Cast<DataGridViewRow>(), r =>
+            {
+                Assert.IsAssignableFrom<Image>(r.Cells["Icon"].Value);
+                Assert.Equal(true, r.Cells["Select"].Value);
+                Assert.Equal("View", r.Cells["Details"].FormattedValue);
+            });
+            Assert.Equal("13 Out-of-date drivers found ", Get<Label>(page, "lblstatus").Text);
+            Assert.Equal("13", Scalar("SELECT Value FROM txnsystemmaster"));
+            Click(Get<Button>(restarted, "btnoverview"));
+            Assert.Equal("13  Out-of-date drivers found ", Get<Label>(Page(restarted), "lblstatus").Text);
+
+            Click(Get<Button>(restarted, "btndiagonis"));
+            Click(Get<Button>(Page(restarted), "btnrescan"));
+
+            Assert.Equal(12, Listed((DiagonisNew)Page(restarted)).Count);
+        }
+
+        [Fact]
         public void UpdateAllDrivers_IsRefusedByTheLicenceCheck()
         {
             string catalogue = File.ReadAllText(Environment.GetEnvironmentVariable("DRIVERSCANNER_UPDATE_CATALOGUE"));
