@@ -14,8 +14,9 @@ public class HardwareInfo
         {
             // Stays empty if the query returns no boards.
             string motherboardInfo = "";
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
-            foreach (ManagementObject board in searcher.Get())
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
+            using ManagementObjectCollection boards = searcher.Get();
+            foreach (ManagementObject board in boards)
             {
                 motherboardInfo = board["Manufacturer"]?.ToString() + " " + board["Product"]?.ToString();
             }
@@ -33,8 +34,9 @@ public class HardwareInfo
         try
         {
             string processorInfo = "";
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Processor");
-            foreach (ManagementObject processor in searcher.Get())
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Processor");
+            using ManagementObjectCollection processors = searcher.Get();
+            foreach (ManagementObject processor in processors)
             {
                 // A missing Name or NumberOfCores value throws on ToString and comes back as an
                 // error string.
@@ -55,8 +57,9 @@ public class HardwareInfo
         try
         {
             ulong totalRAM = 0;
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
-            foreach (ManagementObject memory in searcher.Get())
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
+            using ManagementObjectCollection memories = searcher.Get();
+            foreach (ManagementObject memory in memories)
             {
                 totalRAM += Convert.ToUInt64(memory["Capacity"]);
             }
@@ -76,10 +79,16 @@ public class HardwareInfo
         try
         {
             string statusInfo = "";
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
-            foreach (ManagementObject drive in searcher.Get())
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
+            using ManagementObjectCollection drives = searcher.Get();
+            foreach (ManagementObject drive in drives)
             {
                 statusInfo = $"All drives are {drive["Status"]}";
+                // A drive that is not OK is the answer; no later drive's status may hide it.
+                if (drive["Status"]?.ToString() != "OK")
+                {
+                    return $"A drive is {drive["Status"]}";
+                }
             }
             return statusInfo;
         }

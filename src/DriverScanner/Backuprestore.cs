@@ -25,8 +25,8 @@ namespace DriverScanner
             // letter case, for the image path next to it. If the executable has any other name,
             // the path does not change and loading the file fails.
             Image bgImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\DriverUpdater06.png").Replace("DriverScanner.EXE", "Image\\DriverUpdater06.png"));
-            // Scaled once, to the form size at construction time.
-            bgImage = ResizeImage(bgImage, this.Width, this.Height);
+            // Scaled once, to the form size at construction time; the file's image is then released.
+            using (Image original = bgImage) bgImage = ResizeImage(original, this.Width, this.Height);
             panel1.BackgroundImage = bgImage;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
 
@@ -151,13 +151,14 @@ namespace DriverScanner
                 grdbackup.Rows.Clear();
 
                 // Query WMI for driver info
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(
+                using ManagementObjectSearcher searcher = new ManagementObjectSearcher(
                     "SELECT DeviceName, DriverVersion, DriverDate, DriverProviderName,InfName FROM Win32_PnPSignedDriver");
+                using ManagementObjectCollection drivers = searcher.Get();
 
                 string driverDate = "";
                 // driverDate is reset for every device, so a device without a date never shows the
                 // previous row's date.
-                foreach (ManagementObject obj in searcher.Get())
+                foreach (ManagementObject obj in drivers)
                 {
                     driverDate = "";
                     // Any of these properties may be absent, in which case the cell becomes null.
@@ -184,9 +185,9 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                // A WMI failure only writes to the console, so the grid can stay empty or partly
-                // filled with no message to the user.
+                // A WMI failure is shown, since the grid can stay empty or partly filled.
                 Console.WriteLine(ex.ToString());
+                MessageBox.Show("Unable to read the driver list: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -308,6 +309,18 @@ namespace DriverScanner
             lblSelected.Text = $"Selected: {selected}";
         }
 
+        // A box ticked in the grid is committed at once, so the count follows it.
+        private void grdbackup_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            if (grdbackup.IsCurrentCellDirty)
+                grdbackup.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        private void grdbackup_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            UpdateSelectedCount();
+        }
+
         // -------------------- Backup button --------------------
         private async void btnnewbackup_Click(object sender, EventArgs e)
         {
@@ -344,6 +357,8 @@ namespace DriverScanner
             }
 
             backupCts = new CancellationTokenSource();
+            // One backup at a time: the button comes back when this run ends.
+            btnnewbackup.Enabled = false;
             progressBarBackup.Visible = true;
             btncancel.Enabled = true;
             progressBarBackup.Value = 0;
@@ -387,6 +402,8 @@ namespace DriverScanner
             finally
             {
                 btncancel.Enabled = false;
+                btnnewbackup.Enabled = true;
+                bool completed = ok > 0 && !backupCts.IsCancellationRequested;
                 // Setting this to null makes a later Cancel click a no-op through the
                 // null-conditional call in btncancel_Click.
                 backupCts = null;
@@ -401,11 +418,15 @@ namespace DriverScanner
                 // The count is successful exports only, not the number of rows selected.
                 lblDriverCount.Text = $"{ok} driver(s)";
                 lblSize.Text = $"{dirSize / 1024.0:0.##} KB";
-                DriverScanner.Properties.Settings.Default.Backupdate = DateTime.Now.ToString("dd-MM-yyyy");
-                DriverScanner.Properties.Settings.Default.backuptime = DateTime.Now.ToString("HH:mm:ss");
-                DriverScanner.Properties.Settings.Default.drivercount = $"{ok} driver(s)";
-                DriverScanner.Properties.Settings.Default.driversize = $"{dirSize / 1024.0:0.##} KB";
-                Properties.Settings.Default.Save();
+                // Only a backup that ran to its end with an export in it replaces the saved details.
+                if (completed)
+                {
+                    DriverScanner.Properties.Settings.Default.Backupdate = DateTime.Now.ToString("dd-MM-yyyy");
+                    DriverScanner.Properties.Settings.Default.backuptime = DateTime.Now.ToString("HH:mm:ss");
+                    DriverScanner.Properties.Settings.Default.drivercount = $"{ok} driver(s)";
+                    DriverScanner.Properties.Settings.Default.driversize = $"{dirSize / 1024.0:0.##} KB";
+                    Properties.Settings.Default.Save();
+                }
             }
         }
 
@@ -830,6 +851,8 @@ namespace DriverScanner
             grdbackup.RowHeadersWidth = 62;
             grdbackup.Size = new System.Drawing.Size(1334, 349);
             grdbackup.TabIndex = 3;
+            grdbackup.CurrentCellDirtyStateChanged += grdbackup_CurrentCellDirtyStateChanged;
+            grdbackup.CellValueChanged += grdbackup_CellValueChanged;
             // 
             // label1
             // 

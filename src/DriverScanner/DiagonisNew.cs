@@ -50,7 +50,7 @@ namespace DriverScanner
             InitializeComponent();
 
             Image myimage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\DriverUpdater05.png").Replace("DriverScanner.EXE", "Image\\DriverUpdater05.png"));
-            myimage = ResizeImage(myimage, Width, Height);
+            using (Image original = myimage) myimage = ResizeImage(original, Width, Height);
             this.panel1.BackgroundImage = myimage;
             this.panel1.BackgroundImageLayout = ImageLayout.Stretch;
 
@@ -270,7 +270,7 @@ namespace DriverScanner
                    "SELECT DeviceName, DriverVersion, DriverDate, HardwareID FROM Win32_PnPSignedDriver");
                 foreach (ManagementObject driver in searcher1.Get())
                 {
-                    
+                    formattedDate = "";
                     // Get formatted DriverDate
                     if (driver["DriverDate"]!=null)
                     {
@@ -676,11 +676,11 @@ namespace DriverScanner
 
                     var exeFiles = Directory.GetFiles(baseDir, "*.exe", SearchOption.AllDirectories);
 
-                    // Pick the installer whose name contains "gfx"
+                    // Pick the installer whose name contains the selected driver's name
                     var exePath = exeFiles.FirstOrDefault(f =>
                         Path.GetFileNameWithoutExtension(f)
                             .ToLower()
-                            .Contains("gfx".ToLower()));
+                            .Contains(driverName.ToLower()));
                     if (string.IsNullOrEmpty(exePath))
                     {
                         row.Cells["Status"].Value = "Installer not found";
@@ -706,6 +706,12 @@ namespace DriverScanner
             btnupdateselected.Enabled = true;
         }
 
+        // InstallDriverExe runs on a worker thread: the row's status is set on the grid's thread.
+        private static void SetStatus(DataGridViewRow row, string status)
+        {
+            row.DataGridView.Invoke(new Action(() => row.Cells["Status"].Value = status));
+        }
+
         private bool InstallDriverExe(string exePath, DataGridViewRow row)
         {
             try
@@ -727,21 +733,22 @@ namespace DriverScanner
 
                 using (var proc = Process.Start(psi))
                 {
-                    // Read output/error streams
+                    // Read output/error streams, the error stream alongside, so neither pipe fills
+                    Task<string> stdErrRead = proc.StandardError.ReadToEndAsync();
                     string stdOut = proc.StandardOutput.ReadToEnd();
-                    string stdErr = proc.StandardError.ReadToEnd();
+                    string stdErr = stdErrRead.Result;
 
                     // Wait for completion
                     proc.WaitForExit();
 
                     if (proc.ExitCode == 0)
                     {
-                        row.Cells["Status"].Value = "Updated";
+                        SetStatus(row, "Updated");
                         return true;
                     }
                     else
                     {
-                        row.Cells["Status"].Value = $"Failed (Code {proc.ExitCode})";
+                        SetStatus(row, $"Failed (Code {proc.ExitCode})");
                         Console.WriteLine($"Driver install failed. Log: {logPath}");
                         return false;
                     }
@@ -749,7 +756,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                row.Cells["Status"].Value = $"Error: {ex.Message}";
+                SetStatus(row, $"Error: {ex.Message}");
                 return false;
             }
         }
@@ -821,7 +828,6 @@ namespace DriverScanner
                                 description.IndexOf(hid, StringComparison.OrdinalIgnoreCase) >= 0))
                         {
                             toInstall.Add(upd);
-                            break;
                         }
                     }
                     catch
@@ -925,7 +931,7 @@ namespace DriverScanner
                                                 updatehelper.DownloadAndInstallUpdates();
 
                                                 string values = "True";
-                                                string dates = DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss");
+                                                string dates = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
                                                 Util.updatedriver(values, dates);
                                                 Util.UpdateCleaner("0");
 
@@ -978,7 +984,7 @@ namespace DriverScanner
                                             updatehelper.DownloadAndInstallUpdates();
 
                                             string values = "True";
-                                            string dates = DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss");
+                                            string dates = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
                                             Util.updatedriver(values, dates);
                                             Util.UpdateCleaner("0");
 

@@ -48,30 +48,30 @@ namespace DriverScanner
             // from the constructor.
             Image myImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\Menu.png").Replace("DriverScanner.EXE", "Image\\Menu.png"));
             // Every image is first redrawn at the full form size, then stretched again to fit its
-            // control.
-            myImage = ResizeImage(myImage, this.Width, this.Height);
+            // control; the image read from the file is released once redrawn.
+            using (Image original = myImage) myImage = ResizeImage(original, this.Width, this.Height);
             panel1.BackgroundImage = myImage;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
 
 
             Image myImage1 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\header.png").Replace("DriverScanner.EXE", "Image\\header.png"));
-            myImage1 = ResizeImage(myImage1, this.Width, this.Height);
+            using (Image original = myImage1) myImage1 = ResizeImage(original, this.Width, this.Height);
             panel2.BackgroundImage = myImage1;
             panel2.BackgroundImageLayout = ImageLayout.Stretch;
 
             Image myImage4 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\activate.png").Replace("DriverScanner.EXE", "Image\\activate.png"));
-            myImage4 = ResizeImage(myImage4, this.Width, this.Height);
+            using (Image original = myImage4) myImage4 = ResizeImage(original, this.Width, this.Height);
             btnactivate.BackgroundImage = myImage4;
             btnactivate.BackgroundImageLayout = ImageLayout.Stretch;
 
             Image myImage2 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\ixrora.png").Replace("DriverScanner.EXE", "Image\\ixrora.png"));
-            myImage2 = ResizeImage(myImage2, this.Width, this.Height);
+            using (Image original = myImage2) myImage2 = ResizeImage(original, this.Width, this.Height);
 
             panel3.BackgroundImage = myImage2;
             panel3.BackgroundImageLayout = ImageLayout.Stretch;
 
             Image myImage5 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\call.png").Replace("DriverScanner.EXE", "Image\\call.png"));
-            myImage5 = ResizeImage(myImage5, this.Width, this.Height);
+            using (Image original = myImage5) myImage5 = ResizeImage(original, this.Width, this.Height);
             lblcall.BackgroundImage = myImage5;
             lblcall.BackgroundImageLayout = ImageLayout.Stretch;
 
@@ -114,7 +114,7 @@ namespace DriverScanner
             catch (Exception ex)
             {
 
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -130,7 +130,7 @@ namespace DriverScanner
             catch (Exception ex)
             {
 
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -361,7 +361,7 @@ namespace DriverScanner
             catch (Exception ex)
             {
 
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -377,7 +377,7 @@ namespace DriverScanner
             catch (Exception ex)
             {
 
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -393,7 +393,7 @@ namespace DriverScanner
             catch (Exception ex)
             {
 
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -409,7 +409,7 @@ namespace DriverScanner
             catch (Exception ex)
             {
 
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -425,7 +425,7 @@ namespace DriverScanner
             catch (Exception ex)
             {
 
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -730,9 +730,14 @@ namespace DriverScanner
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Application.Exit, called by CloseApplication, really closes the window.
+            if (e.CloseReason == CloseReason.ApplicationExitCall)
+            {
+                return;
+            }
             // Cancel the close event and minimize to system tray
             e.Cancel = true;
-            // Closing is always cancelled. The window is only hidden to the tray and stays alive
+            // Any other close is cancelled. The window is only hidden to the tray and stays alive
             // for the timer; ShowForm brings it back.
             WindowState = FormWindowState.Minimized;
             ShowInTaskbar = false;

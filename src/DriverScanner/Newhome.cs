@@ -29,8 +29,8 @@ namespace DriverScanner
             this.mainForm = mainForm;
             InitializeComponent();
             Image img = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\S1.png").Replace("DriverScanner.EXE", "Image\\S1.png"));
-            img = ResizeImage(img, this.Width, this.Height);
-             // Resize image to match form size
+            using (Image original = img) img = ResizeImage(original, this.Width, this.Height);
+             // Resize image to match form size; the file's image is released
 
             panel1.BackgroundImage = img;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
@@ -68,9 +68,10 @@ namespace DriverScanner
                                             "  Out-of-date drivers found ";
                         outdateddriver = Convert.ToInt16(rrr.Rows[0][2]);
                     }
-                    ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPSignedDriver");
+                    using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPSignedDriver");
+                    using ManagementObjectCollection drivers = searcher.Get();
 
-                    foreach (ManagementObject result in searcher.Get())
+                    foreach (ManagementObject result in drivers)
                     {
                         totalDriverCount++;
                     }
@@ -79,8 +80,9 @@ namespace DriverScanner
 
                 }
 
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -229,7 +231,7 @@ namespace DriverScanner
                                                     windowsUpdateHelper.DownloadAndInstallUpdates();
 
                                                 string updatedownload = "True";
-                                                string cdate = System.DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss");
+                                                string cdate = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
                                                 Util.updatedriver(updatedownload, cdate);
 
                                                 Util.UpdateCleaner("0");

@@ -21,7 +21,7 @@ namespace DriverScanner
         public static void ShowNotification()
         {
             int timeout;
-            int.TryParse(System.TimeSpan.FromHours(2).Minutes.ToString(), out timeout);
+            int.TryParse(System.TimeSpan.FromHours(2).TotalSeconds.ToString(), out timeout);
 
             //' Customize display timeout 
             //'   =0  -> can only be closed by clicking the x

@@ -40,8 +40,9 @@ namespace DriverScanner
             // Image\overviewheader.png next to it. A renamed executable leaves the path unchanged
             // and FromFile throws.
             System.Drawing.Image backgroundImage = System.Drawing.Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\overviewheader.png").Replace("DriverScanner.EXE", "Image\\overviewheader.png"));
-            // The header is scaled once to the form's size at construction time.
-            backgroundImage = ResizeImage(backgroundImage, this.Width, this.Height);
+            // The header is scaled once to the form's size at construction time, and the file's
+            // image released.
+            using (System.Drawing.Image original = backgroundImage) backgroundImage = ResizeImage(original, this.Width, this.Height);
             panel1.BackgroundImage = backgroundImage;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
 
@@ -59,7 +60,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -285,12 +286,12 @@ namespace DriverScanner
                 var jsonString = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 var pushData = Newtonsoft.Json.JsonConvert.DeserializeObject<DriverScanner.UTIL.ApiResponse>(jsonString);
 
-                if (pushData?.data == null || pushData.data.Count > 0)
+                if (pushData?.data != null && pushData.data.Count > 0)
                 {
                     responsemsg1 = pushData.data[0].Message;
                 }
 
-                if (pushData.data.Count > 0)
+                if (pushData?.data?.Count > 0)
                 {
                     string msg = pushData.data[0].Message;
                     string popUpImage = pushData.data[0].Image;
@@ -589,7 +590,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -610,7 +611,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -631,7 +632,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -652,7 +653,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -673,7 +674,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -694,7 +695,7 @@ namespace DriverScanner
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

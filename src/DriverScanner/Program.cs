@@ -16,6 +16,9 @@ namespace DriverScanner
             uint dwflags,
             nint lParam);
 
+        [DllImport("user32.dll")]
+        public static extern bool EnumDisplaySettings(string lpszDeviceName, int iModeNum, ref DEVMODE lpDevMode);
+
         /// <summary>
         ///  The main entry point for the application.
         /// </summary>
@@ -42,18 +45,21 @@ namespace DriverScanner
             // be set before the struct is passed.
             devMode.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
 
-            if (ChangeDisplaySettingsEx(null, ref devMode, IntPtr.Zero, 0, IntPtr.Zero) != 0)
+            // -1 (ENUM_CURRENT_SETTINGS) reads the current mode into devMode.
+            if (!EnumDisplaySettings(null, -1, ref devMode))
             {
                 Console.WriteLine("Failed to get current screen settings.");
                 return;
             }
 
-            // Only width and height are changed; every other field keeps what the first call left
-            // in devMode.
+            // Only width and height are changed, and dmFields marks them (DM_PELSWIDTH |
+            // DM_PELSHEIGHT); every other field keeps what the first call left in devMode.
             devMode.dmPelsWidth = (uint)width;
             devMode.dmPelsHeight = (uint)height;
+            devMode.dmFields = 0x80000 | 0x100000;
 
-            int result = ChangeDisplaySettingsEx(null, ref devMode, IntPtr.Zero, 0x2, IntPtr.Zero);
+            // 0x1 (CDS_UPDATEREGISTRY) changes the mode and keeps it.
+            int result = ChangeDisplaySettingsEx(null, ref devMode, IntPtr.Zero, 0x1, IntPtr.Zero);
 
 
             if (result != 0)

@@ -28,8 +28,8 @@ namespace DriverScanner
             // from the Image folder beside the executable.
             Image backgroundImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\S5.png").Replace("DriverScanner.EXE", "Image\\S5.png"));
             // The image is scaled once, to the form's outer size at construction. Later resizing
-            // of the form does not rescale it.
-            backgroundImage = ResizeImage(backgroundImage, this.Width, this.Height);
+            // of the form does not rescale it. The image read from the file is released.
+            using (Image original = backgroundImage) backgroundImage = ResizeImage(original, this.Width, this.Height);
             panel1.BackgroundImage = backgroundImage;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
             this.DoubleBuffered = true;
@@ -104,8 +104,8 @@ namespace DriverScanner
                         FormUrlEncodedContent formContent = new FormUrlEncodedContent(parameters);
                         try
                         {
-                            // This waits synchronously. A non-JSON reply, or one with fewer than
-                            // two elements, also lands in the catch below.
+                            // This waits synchronously. Only a failed request asks for a connection;
+                            // a non-JSON reply, or one with fewer than two elements, shows its error.
                             HttpResponseMessage response = client.PostAsync(apiUrl, formContent).Result;
                             var responseContent = response.Content.ReadAsStringAsync().Result;
                             // The reply is read as a JSON string array with the status first and
@@ -132,9 +132,13 @@ namespace DriverScanner
                                 txtemail.Text = "";
                             }
                         }
-                        catch (Exception)
+                        catch (AggregateException ex) when (ex.InnerException is HttpRequestException)
                         {
                             MessageBox.Show("Please connect to internet !!!", "Info", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "Info", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                         }
                     }
                 }

@@ -23,11 +23,11 @@ namespace DriverScanner
         {
             InitializeComponent();  
             Image image = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", @"Image\RealTime_optimization.png").Replace("DriverScanner.EXE", @"Image\RealTime_optimization.png"));
-            image = ResizeImage(image, this.Width, this.Height); // Resize to form size
+            using (Image original = image) image = ResizeImage(original, this.Width, this.Height); // Resize to form size
             panel1.BackgroundImage = image;
             panel1.BackgroundImageLayout = ImageLayout.Stretch; // Stretch to fit form
             Image image1 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", @"Image\Button01.png").Replace("DriverScanner.EXE", @"Image\Button01.png"));
-            image1 = ResizeImage(image1, this.Width, this.Height); // Resize to form size
+            using (Image original = image1) image1 = ResizeImage(original, this.Width, this.Height); // Resize to form size
             btnOptimize.BackgroundImage = image1;
             btnOptimize.BackgroundImageLayout = ImageLayout.Stretch; // Stretch to fit form
 
@@ -126,6 +126,7 @@ namespace DriverScanner
                 catch
                 {
                 }
+                process.Dispose();
             }
             MessageBox.Show("✅ System optimization completed!", "Optimization", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -173,6 +174,12 @@ namespace DriverScanner
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The monitor and its timer run until the page is destroyed.
+                monitorTimer.Dispose();
+                computer.Close();
             }
             base.Dispose(disposing);
         }

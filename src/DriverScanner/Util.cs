@@ -6,6 +6,7 @@ using Microsoft.Win32;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
+using System.Security.Cryptography;
 
 namespace DriverScanner
 {
@@ -76,11 +77,12 @@ namespace DriverScanner
                 {
                     connection.Open();
 
-                    using (var command = new SQLiteCommand("UPDATE txnsystemmaster SET Value = @Value", connection))
+                    using (var command = new SQLiteCommand("UPDATE txnsystemmaster SET Value = @Value WHERE paraname = @paraname", connection))
                     {
                         try
                         {
                             command.Parameters.AddWithValue("@Value", getvalue);
+                            command.Parameters.AddWithValue("@paraname", "CLEAN");
                             command.ExecuteNonQuery();
                         }
                         catch (Exception ex)
@@ -140,7 +142,7 @@ namespace DriverScanner
                     {
                         try
                         {
-                            command.Parameters.AddWithValue("@password", getvalue);
+                            command.Parameters.AddWithValue("@password", HashPassword(getvalue));
 
                             command.ExecuteNonQuery();
                         }
@@ -167,20 +169,18 @@ namespace DriverScanner
                 try
                 {
                     // Create a new SQL command and fill a table through SQLiteDataAdapter
-                    using (SQLiteCommand command = new SQLiteCommand("SELECT * FROM txnpassword WHERE password = @pass", connection))
+                    // Only a salted hash of each password is stored, so every row is checked.
+                    using (SQLiteCommand command = new SQLiteCommand("SELECT * FROM txnpassword", connection))
                     {
-                        command.Parameters.AddWithValue("@pass", pass);
-
-
-
                         using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
                         {
                             DataTable table = new DataTable();
                             adapter.Fill(table);
-                            if (table.Rows.Count > 0)
+                            DataRow match = table.AsEnumerable().FirstOrDefault(row => VerifyPassword(pass, row[1].ToString()));
+                            if (match != null)
                             {
-                                selectpassword1 = table.Rows[0][1].ToString();
-
+                                selectpassword1 = match[1].ToString();
+                                loginAttempts = 0;
 
                             }
                             else
@@ -201,6 +201,28 @@ namespace DriverScanner
                     // Handle any errors that occur during the database operations
                     MessageBox.Show(ex.Message);
                 }
+            }
+        }
+
+        // A password is kept as "salt:hash", PBKDF2 over a random salt of its own.
+        private static string HashPassword(string password)
+        {
+            using (var pbkdf2 = new Rfc2898DeriveBytes(password, 16, 100000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.Salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+        }
+
+        private static bool VerifyPassword(string password, string stored)
+        {
+            string[] parts = stored.Split(':');
+            if (parts.Length != 2)
+            {
+                return false;
+            }
+            using (var pbkdf2 = new Rfc2898DeriveBytes(password, Convert.FromBase64String(parts[0]), 100000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.GetBytes(32)) == parts[1];
             }
         }
     }

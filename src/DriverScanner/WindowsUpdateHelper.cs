@@ -97,6 +97,11 @@ namespace DriverScanner
                     for (int i = 0; i < searchResult.Updates.Count; i++)
                     {
                         IUpdate update = searchResult.Updates[i];
+                        // An update is installed only once its licence terms are accepted.
+                        if (!update.EulaAccepted)
+                        {
+                            update.AcceptEula();
+                        }
                         UpdateStatus($"[{i + 1}/{searchResult.Updates.Count}] Downloading");
                         // Get all updates by adding them to a collection
                         IUpdateCollection updatesToInstall = new UpdateCollection();

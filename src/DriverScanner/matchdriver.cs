@@ -51,6 +51,9 @@ namespace DriverScanner
             unmatchedDataGridView.Columns.Add(updateDriverButtonColumn);
 
             unmatchedDataGridView.CellContentClick += UpdateDriverButtonClick;
+            // Both grids are on the form before their setup, which puts each one's title beside it.
+            Controls.Add(matchedDataGridView);
+            Controls.Add(unmatchedDataGridView);
             SetupDataGridView(matchedDataGridView, "Matched Drivers");
             SetupDataGridView(unmatchedDataGridView, "Unmatched Drivers");
 
@@ -104,7 +107,7 @@ namespace DriverScanner
     .Select(y => y.First());
 
 
-            DataTable distinctDriversTable = distinctDriver.CopyToDataTable();
+            DataTable distinctDriversTable = distinctDriver.Any() ? distinctDriver.CopyToDataTable() : systemDriverData.Clone();
 
             return distinctDriversTable;
         }

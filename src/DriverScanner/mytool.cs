@@ -20,7 +20,7 @@ namespace DriverScanner
 
             // Set the background image with scaling to cover the entire form
             Image backgroundImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\SolviLin01.png").Replace("DriverScanner.EXE", "Image\\SolviLin01.png"));
-            backgroundImage = ResizeImage(backgroundImage, this.Width, this.Height);
+            using (Image original = backgroundImage) backgroundImage = ResizeImage(original, this.Width, this.Height);
             panel1.BackgroundImage = backgroundImage;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
         }

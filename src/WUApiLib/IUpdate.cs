@@ -27,4 +27,19 @@ public interface IUpdate
         [return: MarshalAs(UnmanagedType.BStr)]
         get;
     }
+
+    /// <summary>
+    /// Whether the update's licence terms are accepted; an update is installed only once they are.
+    /// </summary>
+    [DispId(1610743817)]
+    bool EulaAccepted
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [DispId(1610743817)]
+        get;
+    }
+
+    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+    [DispId(1610743847)]
+    void AcceptEula();
 }

@@ -42,6 +42,11 @@ namespace OpenHardwareMonitor.Hardware
             if (RAMEnabled) hardware.Add(new Ram());
             Hardware = hardware.ToArray();
         }
+
+        public void Close()
+        {
+            Hardware = new IHardware[0];
+        }
     }
 
     internal class Sensor : ISensor

@@ -10,7 +10,7 @@ using Newtonsoft.Json.Linq;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private static readonly Regex Wql = new Regex(
             @"^\s*select\s+(?<columns>.+?)\s+from\s+(?<class>\w+)(\s+where\s+(?<property>\w+)\s+like\s+'(?<pattern>[^']*)')?\s*$",
@@ -21,6 +21,10 @@ namespace System.Management
         public ManagementObjectSearcher(string queryString)
         {
             query = queryString;
+        }
+
+        public void Dispose()
+        {
         }
 
         public ManagementObjectCollection Get()
@@ -102,7 +106,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -114,6 +118,11 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
+        }
+
+        // The inventory holds no handle: searchers and collections have nothing to release.
+        public void Dispose()
+        {
         }
     }
 

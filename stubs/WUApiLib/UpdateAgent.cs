@@ -1,9 +1,10 @@
 // Stand-in for the Windows Update Agent, a part of the Windows host that the program reaches
 // through COM. It keeps a catalogue of updates in a JSON file, [ { "Title": "...",
-// "IsInstalled": false }, ... ], named by the environment variable DRIVERSCANNER_UPDATE_CATALOGUE,
+// "IsInstalled": false, "EulaAccepted": false }, ... ] (EulaAccepted is true when left out),
+// named by the environment variable DRIVERSCANNER_UPDATE_CATALOGUE,
 // else wua-catalogue.json beside the program (a copy of stubs/WUApiLib/wua-catalogue.json).
 // Search("IsInstalled=0") finds the updates not installed; Install marks them installed and
-// writes the catalogue back.
+// writes the catalogue back, and refuses an update whose licence terms are not accepted.
 using System.Collections;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -28,6 +29,10 @@ namespace WUApiLib
     internal class Update : IUpdate
     {
         public string Title { get; set; }
+
+        public bool EulaAccepted { get; set; }
+
+        public void AcceptEula() => EulaAccepted = true;
     }
 
     public class UpdateCollection : IUpdateCollection
@@ -64,7 +69,7 @@ namespace WUApiLib
             {
                 if (!(bool)entry["IsInstalled"])
                 {
-                    result.Add(new Update { Title = (string)entry["Title"] });
+                    result.Add(new Update { Title = (string)entry["Title"], EulaAccepted = (bool?)entry["EulaAccepted"] ?? true });
                 }
             }
             return new SearchResult { Updates = result };
@@ -97,6 +102,11 @@ namespace WUApiLib
 
         public IInstallationResult Install()
         {
+            IUpdate refused = Updates.Cast<IUpdate>().FirstOrDefault(u => !u.EulaAccepted);
+            if (refused != null)
+            {
+                throw new InvalidOperationException("The licence terms of " + refused.Title + " are not accepted.");
+            }
             string path = UpdateSession.CataloguePath();
             JArray catalogue = JArray.Parse(File.ReadAllText(path));
             var titles = new HashSet<string>(Updates.Cast<IUpdate>().Select(u => u.Title));

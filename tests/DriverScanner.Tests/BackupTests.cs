@@ -78,7 +78,10 @@ namespace DriverScanner.Tests
             var page = BackupPage();
             Select(page, "Generic volume", "HID Keyboard Device");
 
-            NewBackup(page);
+            Click(Get<Button>(page, "btnnewbackup"));
+            Assert.False(Get<Button>(page, "btnnewbackup").Enabled);
+            Assert.True(Pump(() => Get<Label>(page, "lblStatus").Text.StartsWith("Backup finished")));
+            Assert.True(Get<Button>(page, "btnnewbackup").Enabled);
 
             string folder = Directory.GetDirectories(Backups).Single();
             Assert.Matches(@"DriverBackup_\d\d-\d\d-\d{4}_\d{6}$", folder);

@@ -78,13 +78,15 @@ namespace DriverScanner.Tests
             var page = Scan();
             Assert.Equal(14, Listed(page).Count);
             Catalogue("Generic volume", "10.0.19041.1");
+            Sql("INSERT INTO txnsystemmaster(paraname,Value) VALUES ('LANGUAGE','en')");
 
             Click(Get<Button>(page, "btnrescan"));
 
             Assert.Equal(13, Listed(page).Count);
             Assert.Equal("13 Out-of-date drivers found ", Get<Label>(page, "lblstatus").Text);
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM txnsystemmaster"));
-            Assert.Equal("13", Scalar("SELECT Value FROM txnsystemmaster"));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM txnsystemmaster WHERE paraname = 'CLEAN'"));
+            Assert.Equal("13", Scalar("SELECT Value FROM txnsystemmaster WHERE paraname = 'CLEAN'"));
+            Assert.Equal("en", Scalar("SELECT Value FROM txnsystemmaster WHERE paraname = 'LANGUAGE'"));
         }
 
         [Fact]
@@ -117,6 +119,36 @@ namespace DriverScanner.Tests
             Click(Get<Button>(Page(restarted), "btnrescan"));
 
             Assert.Equal(12, Listed((DiagonisNew)Page(restarted)).Count);
+        }
+
+        [Fact]
+        public void UpdateSelected_RunsEachSelectedDriversOwnInstaller()
+        {
+            string installers = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "DownloadedDrivers");
+            string ran = Path.Combine(installers, "ran.txt");
+            Directory.CreateDirectory(installers);
+            foreach (string driver in new[] { "Generic volume", "HID Keyboard Device" })
+            {
+                string exe = Path.Combine(installers, driver + ".exe");
+                File.WriteAllText(exe, "#!/bin/sh\necho \"$(basename \"$0\")\" >> \"" + ran + "\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + exe + "\"").WaitForExit();
+            }
+            try
+            {
+                var page = Scan();
+
+                Click(Get<Button>(page, "btnupdateselected"));
+
+                Assert.True(Pump(() => Messages.Any()));
+                Assert.Equal(new[] { "Generic volume.exe", "HID Keyboard Device.exe" }, File.ReadAllLines(ran).OrderBy(n => n));
+                var rows = Grid(page).Rows.Cast<DataGridViewRow>().ToList();
+                Assert.Equal("Updated", rows[Listed(page).IndexOf("Generic volume")].Cells["Status"].Value);
+                Assert.Equal("Installer not found", rows[Listed(page).IndexOf("Realtek High Definition Audio")].Cells["Status"].Value);
+            }
+            finally
+            {
+                Directory.Delete(installers, true);
+            }
         }
 
         [Fact]

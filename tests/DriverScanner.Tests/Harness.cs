@@ -33,6 +33,10 @@ namespace DriverScanner.Tests
             Directory.CreateDirectory(WorkDir);
             Environment.CurrentDirectory = WorkDir;
             Application.Idle += (s, e) => AnswerMessageBoxes();
+            // A MessageBox shown from a continuation inside Pump gets no Idle: a timer answers it.
+            var answerer = new System.Windows.Forms.Timer { Interval = 50 };
+            answerer.Tick += (s, e) => AnswerMessageBoxes();
+            answerer.Start();
         }
 
         protected AppTest()

@@ -31,7 +31,7 @@ namespace DriverScanner.Tests
         public void WindowsUpdate_InstallsThePendingUpdates_AndTheNextCheckFindsNone()
         {
             File.WriteAllText(Path.Combine(temp, "catalogue.json"),
-                "[{\"Title\": \"Intel - Bluetooth - 22.160\", \"IsInstalled\": false}, {\"Title\": \"Realtek - Audio - 6.0\", \"IsInstalled\": false}, {\"Title\": \"Old\", \"IsInstalled\": true}]");
+                "[{\"Title\": \"Intel - Bluetooth - 22.160\", \"IsInstalled\": false, \"EulaAccepted\": false}, {\"Title\": \"Realtek - Audio - 6.0\", \"IsInstalled\": false}, {\"Title\": \"Old\", \"IsInstalled\": true}]");
             var label = new Label();
             var helper = new WindowsUpdateHelper(label);
 
@@ -55,6 +55,41 @@ namespace DriverScanner.Tests
             Assert.True(DriverInstaller.InstallFromINF(Path.Combine(temp, "pkg", "sample.inf")));
             Assert.True(File.Exists(Path.Combine(temp, "store", "sample.inf", "sample.inf")));
             Assert.False(DriverInstaller.InstallFromINF(Path.Combine(temp, "pkg", "missing.inf")));
+        }
+
+        [Fact]
+        public void Password_IsStoredSaltedAndHashed_AndALoginStartsTheFailureCountAgain()
+        {
+            Sql("DELETE FROM txnpassword");
+            Util.insertpassword("s3cret");
+            Assert.NotEqual("s3cret", Scalar("SELECT password FROM txnpassword"));
+
+            Util.selectpassword("wrong");
+            Util.selectpassword("wrong");
+            Util.selectpassword("s3cret");
+            Assert.Equal(Scalar("SELECT password FROM txnpassword"), Util.selectpassword1);
+            Util.selectpassword("wrong");
+
+            Assert.Empty(Messages);
+        }
+
+        [Fact]
+        public void InstallFromINF_ReadsAllOfAVerbosePnputil()
+        {
+            string path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(temp, "pnputil.exe"), "#!/bin/sh\nseq 1 100000\nseq 1 100000 >&2\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(temp, "pnputil.exe")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", temp + ":" + path);
+            try
+            {
+                var install = Task.Run(() => DriverInstaller.InstallFromINF("verbose.inf"));
+
+                Assert.True(install.Wait(20000) && install.Result);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
 
         [Fact]
@@ -90,6 +125,8 @@ namespace DriverScanner.Tests
             Assert.Contains("Intel(R) Management Engine Interface", names);
             Assert.Contains("Generic volume", names);
             Assert.DoesNotContain("Realtek High Definition Audio", names);
+            Assert.Equal(2, form.Controls.OfType<DataGridView>().Count());
+            Assert.Equal(new[] { "Matched Drivers", "Unmatched Drivers" }, form.Controls.OfType<Label>().Select(l => l.Text).OrderBy(t => t));
 
             Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(grid.Columns["ButtonColumn"].Index, names.IndexOf("Generic volume")));
             Assert.True(Pump(() => Messages.Any()));

@@ -44,6 +44,26 @@ namespace DriverScanner.Tests
             Assert.Equal("All drives are OK", Get<Label>(page, "lbldrive").Text);
         }
 
+        [Fact]
+        public void SystemInformation_ReportsAFailingDrive_WhateverTheDrivesAfterIt()
+        {
+            string inventory = Environment.GetEnvironmentVariable("DRIVERSCANNER_WMI_INVENTORY");
+            var machine = JObject.Parse(File.ReadAllText(inventory));
+            machine["Win32_DiskDrive"] = JArray.Parse("[{\"Status\": \"Pred Fail\"}, {\"Status\": \"OK\"}]");
+            string failing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json");
+            File.WriteAllText(failing, machine.ToString());
+            Environment.SetEnvironmentVariable("DRIVERSCANNER_WMI_INVENTORY", failing);
+            try
+            {
+                Assert.Equal("A drive is Pred Fail", Get<Label>(Show("btnsysteminfo"), "lbldrive").Text);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("DRIVERSCANNER_WMI_INVENTORY", inventory);
+                File.Delete(failing);
+            }
+        }
+
         private static void Fill(Form page, string subject, string message, string email)
         {
             Get<TextBox>(page, "txtsubject").Text = subject;

@@ -178,5 +178,15 @@ namespace DriverScanner.Tests
             // icon took the first one's place.
             icon.Dispose();
         }
+
+        [Fact]
+        public void OlderShell_EndsOnApplicationExit()
+        {
+            var shell = Open(new MainForm());
+
+            Application.Exit();
+
+            Assert.True(Pump(() => shell.IsDisposed, 5000));
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace DriverScanner.UTIL
         {
             try
             {
-                Process p = new Process();
+                using Process p = new Process();
                 p.StartInfo.FileName = "pnputil.exe";
                 p.StartInfo.Arguments = $"/add-driver \"{infPath}\" /install";
                 p.StartInfo.UseShellExecute = false;
@@ -17,10 +17,12 @@ namespace DriverScanner.UTIL
                 p.StartInfo.RedirectStandardError = true;
                 p.StartInfo.CreateNoWindow = true;
                 p.Start();
-                p.WaitForExit();
 
+                // Both pipes are drained before the wait, so a full pipe cannot stall pnputil.
+                Task<string> error = p.StandardError.ReadToEndAsync();
                 p.StandardOutput.ReadToEnd();
-                p.StandardError.ReadToEnd();
+                error.Wait();
+                p.WaitForExit();
 
                 return p.ExitCode == 0;
             }

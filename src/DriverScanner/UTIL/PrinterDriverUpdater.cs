@@ -30,7 +30,7 @@ namespace DriverScanner.UTIL
                 }
 
                 // Extract CAB
-                Process extract = new Process();
+                using Process extract = new Process();
                 extract.StartInfo.FileName = "expand.exe";
                 extract.StartInfo.Arguments = $"\"{cabPath}\" -F:* \"{tempFolder}\"";
                 extract.StartInfo.CreateNoWindow = true;
@@ -50,7 +50,7 @@ namespace DriverScanner.UTIL
                 Console.WriteLine("Installing driver from INF: " + infPath);
 
                 // Install driver using pnputil
-                Process install = new Process();
+                using Process install = new Process();
                 install.StartInfo.FileName = "pnputil.exe";
                 install.StartInfo.Arguments = $"/add-driver \"{infPath}\" /install";
                 install.StartInfo.CreateNoWindow = true;
@@ -60,8 +60,9 @@ namespace DriverScanner.UTIL
 
                 install.Start();
 
+                Task<string> errorRead = install.StandardError.ReadToEndAsync();
                 string output = install.StandardOutput.ReadToEnd();
-                string error = install.StandardError.ReadToEnd();
+                string error = errorRead.Result;
                 install.WaitForExit();
 
                 Console.WriteLine("OUTPUT: " + output);
