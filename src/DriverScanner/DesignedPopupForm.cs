@@ -52,7 +52,7 @@ namespace DriverScanner
                     label1 = new Label
                     {
                         BorderStyle = BorderStyle.None, 
-                        Font = new Font("Times New Roman", 14F, FontStyle.Regular, GraphicsUnit.Point, (byte)0), 
+                        Font = new Font("Times New Roman", 14F, FontStyle.Regular, GraphicsUnit.Point, 0), 
                         ForeColor = Color.SeaGreen, 
                         BackColor = SystemColors.Control, 
                         Text = message, 
@@ -81,8 +81,8 @@ namespace DriverScanner
                     btnupgrade.FlatAppearance.MouseDownBackColor = Color.Transparent;
                     btnupgrade.Click += new EventHandler(this.btnupgrade_Click);
                     
-                    panel1.Controls.Add((Control) label1);
-                    panel1.Controls.Add((Control) btnupgrade);
+                    panel1.Controls.Add(label1);
+                    panel1.Controls.Add(btnupgrade);
                     Controls.Add(panel1);
                 }
                 else if (message == "Your 15 days free trial version has expired!")
@@ -121,8 +121,8 @@ namespace DriverScanner
                     btnupgrade.FlatAppearance.MouseDownBackColor = Color.Transparent;
                     btnupgrade.Click += new EventHandler(this.btnupgrade_Click);
                     
-                    panel1.Controls.Add((Control) label1);
-                    panel1.Controls.Add((Control) btnupgrade);
+                    panel1.Controls.Add(label1);
+                    panel1.Controls.Add(btnupgrade);
                     Controls.Add(panel1);
                 }
                 else if (message == "You are a subscribed user!")
@@ -166,8 +166,8 @@ namespace DriverScanner
                     btnupgrade.FlatAppearance.MouseDownBackColor = Color.Transparent;
                     btnupgrade.Click += new EventHandler(this.btnupgrade_Click);
                     
-                    panel1.Controls.Add((Control) label1);
-                    panel1.Controls.Add((Control) btnupgrade);
+                    panel1.Controls.Add(label1);
+                    panel1.Controls.Add(btnupgrade);
                     Controls.Add(panel1);
                 }
             }

@@ -216,7 +216,6 @@ namespace DriverScanner
             {
                 foreach (var driver in searcher.Get())
                 {
-                    var managementObj = (ManagementObject)driver;
                     // Simulate driver scanning work
                     int percentage = (value * 100) / totalDrivers;
                     value++;
@@ -247,7 +246,6 @@ namespace DriverScanner
             int count = 0;
             foreach (var driver in searcher.Get())
             {
-                var managementObj = (ManagementObject)driver;
                 count++;
             }
             return count;

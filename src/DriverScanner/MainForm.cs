@@ -84,7 +84,7 @@ namespace DriverScanner
             Microsoft.Win32.RegistryKey key1 = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", true);
             // RunOnce values are started at the next logon, and Windows then deletes them, so this
             // registers one launch only. OpenSubKey returns null if the key is missing.
-            key1.SetValue("AdvanceDriverUpdater", Application.ExecutablePath.ToString());
+            key1.SetValue("AdvanceDriverUpdater", Application.ExecutablePath);
 
         }
         Image ResizeImage(Image image, int width, int height)

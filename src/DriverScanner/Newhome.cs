@@ -130,10 +130,8 @@ namespace DriverScanner
             {
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem");
 
-                foreach (var devicePanel in searcher.Get())
+                foreach (ManagementObject obj in searcher.Get())
                 {
-                    ManagementObject obj = (ManagementObject)devicePanel;
-
                     computerModel = obj["Model"].ToString();
 
                     label2.Text = computerModel;

@@ -295,7 +295,6 @@ namespace DriverScanner
                 {
                     string msg = pushData.data[0].Message;
                     string popUpImage = pushData.data[0].Image;
-                    pushData.Status.ToString();
                     // Accepts both a data URI such as "data:image/png;base64,AAAA" and a bare
                     // base64 string. Only the part after the comma is decoded.
                     if (popUpImage.Contains(","))

@@ -97,9 +97,9 @@ namespace DriverScanner
                         var parameters = new Dictionary<string, string>
                            {
                               { "mac", name_with_androidid},
-                              { "subject", txtsubject.Text.ToString()},
-                              { "email", txtemail.Text.ToString()},
-                              {"mesg", txtmessage.Text.ToString() },
+                              { "subject", txtsubject.Text},
+                              { "email", txtemail.Text},
+                              {"mesg", txtmessage.Text },
                            };
                         FormUrlEncodedContent formContent = new FormUrlEncodedContent(parameters);
                         try

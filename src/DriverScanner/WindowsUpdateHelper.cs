@@ -104,10 +104,10 @@ namespace DriverScanner
                         }
                         UpdateStatus($"[{i + 1}/{searchResult.Updates.Count}] Downloading");
                         // Get all updates by adding them to a collection
-                        IUpdateCollection updatesToInstall = new UpdateCollection();
+                        UpdateCollection updatesToInstall = new UpdateCollection();
                         updatesToInstall.Add(update);
                         UpdateDownloader downloader = session.CreateUpdateDownloader();
-                        downloader.Updates = (UpdateCollection)updatesToInstall;
+                        downloader.Updates = updatesToInstall;
                         IDownloadResult downloadResult = downloader.Download();
 
                         if (downloadResult.ResultCode == OperationResultCode.orcSucceeded)
@@ -116,7 +116,7 @@ namespace DriverScanner
 
                             // Install the updates
                             IUpdateInstaller installer = session.CreateUpdateInstaller();
-                            installer.Updates = (UpdateCollection)updatesToInstall;
+                            installer.Updates = updatesToInstall;
 
                             IInstallationResult installResult = installer.Install();
                             UpdateStatus($"Installed | Result: {installResult.ResultCode}");
