@@ -61,7 +61,7 @@ namespace DriverScanner
                         Size = new Size(380, 120)
                     };
                     
-                    Button btn = new Button
+                    btnupgrade = new Button
                     {
                         BackColor = Color.Transparent,
                         FlatStyle = FlatStyle.Flat,
@@ -75,7 +75,6 @@ namespace DriverScanner
                         Text = "",
                         UseVisualStyleBackColor = false
                     };
-                    btnupgrade = btn;
                     btnupgrade.FlatAppearance.BorderSize = 0;
                     btnupgrade.FlatAppearance.MouseOverBackColor = Color.Transparent;
                     btnupgrade.FlatAppearance.MouseDownBackColor = Color.Transparent;
@@ -101,7 +100,7 @@ namespace DriverScanner
                         Size = new Size(358, 100)
                     };
                     
-                    Button btn = new Button
+                    btnupgrade = new Button
                     {
                         BackColor = Color.Transparent,
                         FlatStyle = FlatStyle.Flat,
@@ -115,7 +114,6 @@ namespace DriverScanner
                         Text = "",
                         UseVisualStyleBackColor = false
                     };
-                    btnupgrade = btn;
                     btnupgrade.FlatAppearance.BorderSize = 0;
                     btnupgrade.FlatAppearance.MouseOverBackColor = Color.Transparent;
                     btnupgrade.FlatAppearance.MouseDownBackColor = Color.Transparent;
@@ -146,7 +144,7 @@ namespace DriverScanner
                         Size = new Size(358, 100)
                     };
                     
-                    Button btn = new Button
+                    btnupgrade = new Button
                     {
                         BackColor = Color.Transparent,
                         FlatStyle = FlatStyle.Flat,
@@ -160,7 +158,6 @@ namespace DriverScanner
                         Text = "",
                         UseVisualStyleBackColor = false
                     };
-                    btnupgrade = btn;
                     btnupgrade.FlatAppearance.BorderSize = 0;
                     btnupgrade.FlatAppearance.MouseOverBackColor = Color.Transparent;
                     btnupgrade.FlatAppearance.MouseDownBackColor = Color.Transparent;
