@@ -38,7 +38,7 @@ namespace DriverScanner
             {
                 Location = new Point(0, 0),
                 Name = "panel1",
-                Size = new Size(700, 529),
+                Size = new Size(FixedWidth, FixedHeight),
                 TabIndex = 0,
                 BackgroundImageLayout = ImageLayout.Stretch
             };

@@ -18,6 +18,7 @@ using DriverScanner.Properties;
 using DriverScanner.UTIL;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices;
+using WUApiLib;
 
 namespace DriverScanner
 {
@@ -840,14 +841,14 @@ namespace DriverScanner
                 dynamic downloader = session.CreateUpdateDownloader();
                 downloader.Updates = toInstall;
                 dynamic dl = downloader.Download();
-                if (dl.ResultCode != 2 && dl.ResultCode != 3) return false; // 2=Succeeded, 3=SucceededWithErrors
+                if (dl.ResultCode != (int)OperationResultCode.orcSucceeded && dl.ResultCode != (int)OperationResultCode.orcSucceededWithErrors) return false;
 
                 // Install
                 dynamic installer = session.CreateUpdateInstaller();
                 installer.Updates = toInstall;
                 dynamic inst = installer.Install();
 
-                return inst.ResultCode == 2 || inst.ResultCode == 3; // same as above
+                return inst.ResultCode == (int)OperationResultCode.orcSucceeded || inst.ResultCode == (int)OperationResultCode.orcSucceededWithErrors;
             }
             catch
             {
