@@ -31,7 +31,6 @@ namespace DriverScanner
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            ApplicationConfiguration.Initialize();
             // This restricts outgoing connections made through ServicePointManager to TLS 1.2 and
             // 1.3.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
