@@ -558,15 +558,14 @@ namespace DriverScanner
                 {
                     // The cast fails when this form is not hosted inside an Overview. That failure
                     // is only logged, but the form is still hidden.
-                    Overview MP;
-                    MP = (Overview)this.ParentForm;
-                    MP.panelcontainer.Controls.Clear();
-                    activate appMenu = new activate();
-                    appMenu.TopLevel = false;
-                    appMenu.FormBorderStyle = FormBorderStyle.None;
-                    appMenu.Dock = DockStyle.Fill;
-                    MP.panelcontainer.Controls.Add(appMenu);
-                    appMenu.Show();
+                    Overview overview = (Overview)this.ParentForm;
+                    overview.panelcontainer.Controls.Clear();
+                    activate activateForm = new activate();
+                    activateForm.TopLevel = false;
+                    activateForm.FormBorderStyle = FormBorderStyle.None;
+                    activateForm.Dock = DockStyle.Fill;
+                    overview.panelcontainer.Controls.Add(activateForm);
+                    activateForm.Show();
                 }
                 catch (Exception ex)
                 {

@@ -147,7 +147,7 @@ namespace DriverScanner
                             }
                             else
                             {
-                                GetSystemDriverData1();
+                                ScanWithProgress();
 
                                 DataTable systemDriverData = GetSystemDriverData();
                                 DataTable databaseData = GetDatabaseData();
@@ -203,7 +203,7 @@ namespace DriverScanner
                 DataStorage.UnmatchedDataTable = WithIconsAs(loadedDataTable, typeof(Image));
             }
         }
-        private void GetSystemDriverData1()
+        private void ScanWithProgress()
         {
 
             progressBar1.Minimum = 0;
@@ -265,9 +265,9 @@ namespace DriverScanner
             try
             {
                 string formattedDate = "";
-                ManagementObjectSearcher searcher1 = new ManagementObjectSearcher(
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher(
                    "SELECT DeviceName, DriverVersion, DriverDate, HardwareID FROM Win32_PnPSignedDriver");
-                foreach (ManagementObject driver in searcher1.Get())
+                foreach (ManagementObject driver in searcher.Get())
                 {
                     formattedDate = "";
                     // Get formatted DriverDate
@@ -337,19 +337,19 @@ namespace DriverScanner
            })
            .Select(y => y.First()); // Take the first row of each group
 
-            DataTable systemDriverData1;
+            DataTable distinctDriverData;
 
             if (distinctRows.Any())
             {
-                systemDriverData1 = distinctRows.CopyToDataTable();
+                distinctDriverData = distinctRows.CopyToDataTable();
             }
             else
             {
                 // Return an empty table if no rows remain
-                systemDriverData1 = systemDriverData.Clone();
+                distinctDriverData = systemDriverData.Clone();
             }
 
-            return systemDriverData1;
+            return distinctDriverData;
         }
 
         private static DateTime? ToDateTime(string wmiDate) //20210208000000.500000+330
@@ -575,18 +575,18 @@ namespace DriverScanner
                 Process.Start(psi);
                 try
                 {
-                    Overview p = (Overview)ParentForm;
+                    Overview overview = (Overview)ParentForm;
 
-                    p.panelcontainer.Controls.Clear();
+                    overview.panelcontainer.Controls.Clear();
 
 
-                    activate Form2 = new activate();
-                    Form2.TopLevel = false;
-                    Form2.FormBorderStyle = FormBorderStyle.None;
-                    Form2.Dock = DockStyle.Fill;
+                    activate activateForm = new activate();
+                    activateForm.TopLevel = false;
+                    activateForm.FormBorderStyle = FormBorderStyle.None;
+                    activateForm.Dock = DockStyle.Fill;
 
-                    p.panelcontainer.Controls.Add(Form2);
-                    Form2.Show();
+                    overview.panelcontainer.Controls.Add(activateForm);
+                    activateForm.Show();
 
 
                 }

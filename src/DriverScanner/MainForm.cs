@@ -46,33 +46,33 @@ namespace DriverScanner
             // The image folder is found by replacing the executable name in its own path, in
             // either letter case. If the file is renamed, nothing is replaced and FromFile throws
             // from the constructor.
-            Image myImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\Menu.png").Replace("DriverScanner.EXE", "Image\\Menu.png"));
+            Image menuImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\Menu.png").Replace("DriverScanner.EXE", "Image\\Menu.png"));
             // Every image is first redrawn at the full form size, then stretched again to fit its
             // control; the image read from the file is released once redrawn.
-            using (Image original = myImage) myImage = ResizeImage(original, this.Width, this.Height);
-            panel1.BackgroundImage = myImage;
+            using (Image original = menuImage) menuImage = ResizeImage(original, this.Width, this.Height);
+            panel1.BackgroundImage = menuImage;
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
 
 
-            Image myImage1 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\header.png").Replace("DriverScanner.EXE", "Image\\header.png"));
-            using (Image original = myImage1) myImage1 = ResizeImage(original, this.Width, this.Height);
-            panel2.BackgroundImage = myImage1;
+            Image headerImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\header.png").Replace("DriverScanner.EXE", "Image\\header.png"));
+            using (Image original = headerImage) headerImage = ResizeImage(original, this.Width, this.Height);
+            panel2.BackgroundImage = headerImage;
             panel2.BackgroundImageLayout = ImageLayout.Stretch;
 
-            Image myImage4 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\activate.png").Replace("DriverScanner.EXE", "Image\\activate.png"));
-            using (Image original = myImage4) myImage4 = ResizeImage(original, this.Width, this.Height);
-            btnactivate.BackgroundImage = myImage4;
+            Image activateImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\activate.png").Replace("DriverScanner.EXE", "Image\\activate.png"));
+            using (Image original = activateImage) activateImage = ResizeImage(original, this.Width, this.Height);
+            btnactivate.BackgroundImage = activateImage;
             btnactivate.BackgroundImageLayout = ImageLayout.Stretch;
 
-            Image myImage2 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\ixrora.png").Replace("DriverScanner.EXE", "Image\\ixrora.png"));
-            using (Image original = myImage2) myImage2 = ResizeImage(original, this.Width, this.Height);
+            Image logoImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\ixrora.png").Replace("DriverScanner.EXE", "Image\\ixrora.png"));
+            using (Image original = logoImage) logoImage = ResizeImage(original, this.Width, this.Height);
 
-            panel3.BackgroundImage = myImage2;
+            panel3.BackgroundImage = logoImage;
             panel3.BackgroundImageLayout = ImageLayout.Stretch;
 
-            Image myImage5 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\call.png").Replace("DriverScanner.EXE", "Image\\call.png"));
-            using (Image original = myImage5) myImage5 = ResizeImage(original, this.Width, this.Height);
-            lblcall.BackgroundImage = myImage5;
+            Image callImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", "Image\\call.png").Replace("DriverScanner.EXE", "Image\\call.png"));
+            using (Image original = callImage) callImage = ResizeImage(original, this.Width, this.Height);
+            lblcall.BackgroundImage = callImage;
             lblcall.BackgroundImageLayout = ImageLayout.Stretch;
 
             lblcall.Visible = false;
@@ -81,10 +81,10 @@ namespace DriverScanner
         }
         private void AddApplicationToStartUp()
         {
-            Microsoft.Win32.RegistryKey key1 = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", true);
+            Microsoft.Win32.RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", true);
             // RunOnce values are started at the next logon, and Windows then deletes them, so this
             // registers one launch only. OpenSubKey returns null if the key is missing.
-            key1.SetValue("AdvanceDriverUpdater", Application.ExecutablePath);
+            key.SetValue("AdvanceDriverUpdater", Application.ExecutablePath);
 
         }
         Image ResizeImage(Image image, int width, int height)

@@ -59,14 +59,14 @@ namespace DriverScanner
                 try
                 {
                     SQLiteDataAdapter mylistdata = new SQLiteDataAdapter("SELECT * FROM txnsystemmaster", myconnection);
-                    DataTable rrr = new DataTable();
+                    DataTable masterTable = new DataTable();
 
-                    mylistdata.Fill(rrr);
-                    if (rrr.Rows.Count > 0)
+                    mylistdata.Fill(masterTable);
+                    if (masterTable.Rows.Count > 0)
                     {
-                        lblstatus.Text = rrr.Rows[0][2].ToString() +
+                        lblstatus.Text = masterTable.Rows[0][2].ToString() +
                                             "  Out-of-date drivers found ";
-                        outdateddriver = Convert.ToInt16(rrr.Rows[0][2]);
+                        outdateddriver = Convert.ToInt16(masterTable.Rows[0][2]);
                     }
                     using ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPSignedDriver");
                     using ManagementObjectCollection drivers = searcher.Get();
@@ -151,12 +151,12 @@ namespace DriverScanner
             {
                 Panel panelcontainer = mainForm != null ? mainForm.panelcontainer : overview.panelcontainer;
                 panelcontainer.Controls.Clear();
-                var form1 = new DiagonisNew();
-                form1.TopLevel = false;
-                form1.FormBorderStyle = FormBorderStyle.None;
-                form1.Dock = DockStyle.Fill;
-                panelcontainer.Controls.Add(form1);
-                form1.Show();
+                var diagonisNew = new DiagonisNew();
+                diagonisNew.TopLevel = false;
+                diagonisNew.FormBorderStyle = FormBorderStyle.None;
+                diagonisNew.Dock = DockStyle.Fill;
+                panelcontainer.Controls.Add(diagonisNew);
+                diagonisNew.Show();
             }
             catch (Exception EX)
             {

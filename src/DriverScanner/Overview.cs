@@ -35,7 +35,7 @@ namespace DriverScanner
             InitializeComponent();
             InitializeTrialTimer();
             Initializepushnotification();
-            AddApplicationToStartUp1();
+            AddApplicationToStartUp();
             // The image path is built by replacing the exe file name, in either case, with
             // Image\overviewheader.png next to it. A renamed executable leaves the path unchanged
             // and FromFile throws.
@@ -74,7 +74,7 @@ namespace DriverScanner
             return resizedImage;
         }
 
-        private void InitializeSystemTray1()
+        private void InitializeSystemTray()
         {
             notifyIcon = new NotifyIcon();
             // The icon path uses the same exe-name replacement as the header image, so it depends
@@ -545,7 +545,7 @@ namespace DriverScanner
             }
         }
 
-        private void AddApplicationToStartUp1()
+        private void AddApplicationToStartUp()
         {
             try
             {
@@ -706,7 +706,7 @@ namespace DriverScanner
         {
             // The tray icon is created here rather than in the constructor. FormClosing uses
             // notifyIcon, so the form must have loaded before it can be closed.
-            InitializeSystemTray1();
+            InitializeSystemTray();
 
             System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
 

@@ -86,9 +86,9 @@ namespace DriverScanner
             }
             if (IsValidEmail(txtemail.Text.Trim()) == true)
             {
-                string name_with_androidid = GetMacAddresses();
+                string macAddresses = GetMacAddresses();
                 string apiUrl = "https://support-portal.example/api/support";
-                if (name_with_androidid != null)
+                if (macAddresses != null)
                 {
                     using (HttpClient client = new HttpClient())
                     {
@@ -96,7 +96,7 @@ namespace DriverScanner
                         // trimmed text.
                         var parameters = new Dictionary<string, string>
                            {
-                              { "mac", name_with_androidid},
+                              { "mac", macAddresses},
                               { "subject", txtsubject.Text},
                               { "email", txtemail.Text},
                               {"mesg", txtmessage.Text },
@@ -110,9 +110,9 @@ namespace DriverScanner
                             var responseContent = response.Content.ReadAsStringAsync().Result;
                             // The reply is read as a JSON string array with the status first and
                             // the message second, e.g. ["200","Sent"].
-                            String[] responsss = Newtonsoft.Json.JsonConvert.DeserializeObject<String[]>(responseContent);
-                            string status = responsss[0].ToString();
-                            string msg = responsss[1].ToString();
+                            String[] responses = Newtonsoft.Json.JsonConvert.DeserializeObject<String[]>(responseContent);
+                            string status = responses[0].ToString();
+                            string msg = responses[1].ToString();
                             // Only "400" and "200" show the message and clear the fields. Any
                             // other status leaves the form unchanged with no message.
                             if (status == "400")
