@@ -683,13 +683,13 @@ namespace DriverScanner
             {
                 panelcontainer.SuspendLayout();
                 panelcontainer.Controls.Clear();
-                Support1 securitycheckup = new Support1();
-                securitycheckup.TopLevel = false;
-                securitycheckup.FormBorderStyle = FormBorderStyle.None;
-                securitycheckup.Dock = DockStyle.Fill;
-                panelcontainer.Controls.Add(securitycheckup);
+                Support1 support = new Support1();
+                support.TopLevel = false;
+                support.FormBorderStyle = FormBorderStyle.None;
+                support.Dock = DockStyle.Fill;
+                panelcontainer.Controls.Add(support);
                 panelcontainer.ResumeLayout();
-                securitycheckup.Show();
+                support.Show();
 
             }
             catch (Exception ex)

@@ -26,9 +26,9 @@ namespace DriverScanner
             using (Image original = image) image = ResizeImage(original, this.Width, this.Height); // Resize to form size
             panel1.BackgroundImage = image;
             panel1.BackgroundImageLayout = ImageLayout.Stretch; // Stretch to fit form
-            Image image1 = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", @"Image\Button01.png").Replace("DriverScanner.EXE", @"Image\Button01.png"));
-            using (Image original = image1) image1 = ResizeImage(original, this.Width, this.Height); // Resize to form size
-            btnOptimize.BackgroundImage = image1;
+            Image buttonImage = Image.FromFile(Application.ExecutablePath.Replace("DriverScanner.exe", @"Image\Button01.png").Replace("DriverScanner.EXE", @"Image\Button01.png"));
+            using (Image original = buttonImage) buttonImage = ResizeImage(original, this.Width, this.Height); // Resize to form size
+            btnOptimize.BackgroundImage = buttonImage;
             btnOptimize.BackgroundImageLayout = ImageLayout.Stretch; // Stretch to fit form
 
             // Initialize monitor

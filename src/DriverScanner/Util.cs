@@ -17,7 +17,7 @@ namespace DriverScanner
         public static string provider { get; set; }
         public static string scanstatus { get; set; }
         public static string passwordinsert { get; set; }
-        public static string selectpassword1 { get; set; }
+        public static string selectedpassword { get; set; }
         public static int? uptodatedriver { get; set; }
         public static int? outdateddriver { get; set; }
         public static int? totaldrivers { get; set; }
@@ -179,7 +179,7 @@ namespace DriverScanner
                             DataRow match = table.AsEnumerable().FirstOrDefault(row => VerifyPassword(pass, row[1].ToString()));
                             if (match != null)
                             {
-                                selectpassword1 = match[1].ToString();
+                                selectedpassword = match[1].ToString();
                                 loginAttempts = 0;
 
                             }

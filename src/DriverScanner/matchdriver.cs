@@ -80,17 +80,17 @@ namespace DriverScanner
 
             try
             {
-                ManagementObjectSearcher driverSearcher = new ManagementObjectSearcher("select DeviceName,FriendlyName,DriverVersion,Description from Win32_PnPSignedDriver  WHERE Manufacturer LIKE 'Microsoft%'");
-                ManagementObjectSearcher driversSearcher2 = new ManagementObjectSearcher("select DeviceName,FriendlyName,DriverVersion,Description from Win32_PnPSignedDriver  WHERE Manufacturer LIKE 'Intel%'");
+                ManagementObjectSearcher microsoftSearcher = new ManagementObjectSearcher("select DeviceName,FriendlyName,DriverVersion,Description from Win32_PnPSignedDriver  WHERE Manufacturer LIKE 'Microsoft%'");
+                ManagementObjectSearcher intelSearcher = new ManagementObjectSearcher("select DeviceName,FriendlyName,DriverVersion,Description from Win32_PnPSignedDriver  WHERE Manufacturer LIKE 'Intel%'");
 
-                foreach (ManagementObject obj in driverSearcher.Get())
+                foreach (ManagementObject obj in microsoftSearcher.Get())
                 {
                     if (obj["DeviceName"] != null)
                     {
                         systemDriverData.Rows.Add(obj["DeviceName"], obj["DriverVersion"]);
                     }
                 }
-                foreach (ManagementObject obj in driversSearcher2.Get())
+                foreach (ManagementObject obj in intelSearcher.Get())
                 {
                     if (obj["DeviceName"] != null)
                     {

@@ -67,7 +67,7 @@ namespace DriverScanner.Tests
             Util.selectpassword("wrong");
             Util.selectpassword("wrong");
             Util.selectpassword("s3cret");
-            Assert.Equal(Scalar("SELECT password FROM txnpassword"), Util.selectpassword1);
+            Assert.Equal(Scalar("SELECT password FROM txnpassword"), Util.selectedpassword);
             Util.selectpassword("wrong");
 
             Assert.Empty(Messages);
